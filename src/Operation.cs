@@ -1,0 +1,13 @@
+namespace ObsaLor
+{
+    public enum Operation
+    {
+        None,
+        ExpMerge,
+        ExpDefrag,
+        BookLearnFromBook,
+        BookLearnFromPgn,
+        BookLearnClear,
+        Benchmark,
+    }
+}
